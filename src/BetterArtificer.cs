@@ -6,8 +6,6 @@ using RoR2.Skills;
 using EntityStates;
 using EntityStates.Mage.Weapon;
 using UnityEngine;
-using static R2API.ItemAPI;
-using static R2API.LanguageAPI;
 
 namespace talvera
 {
