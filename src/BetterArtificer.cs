@@ -31,7 +31,7 @@ namespace talvera
 
 		private void Flamethrower_OnEnter(On.EntityStates.Mage.Weapon.Flamethrower.orig_OnEnter orig, Flamethrower self)
 		{
-			float attackSpeedStat = self.GetFieldValue<float>("attackSpeedStat");
+			float attackSpeedStat = self.outer.commonComponents.characterBody.attackSpeed;
 			float igniteChance = 50;
 			// Tick interval shrinks as attack speed grows: base 0.2 at attack speed 2 gives 0.1.
 			// Written to a static field, so it applies to every flamethrower until the next entry

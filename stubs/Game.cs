@@ -1,7 +1,6 @@
 // Stands in for the game, its engine, BepInEx and R2API: run, it loads the plug-in as BepInEx would and has the mage fire at each attack speed given.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using RoR2;
 using RoR2.Skills;
 using EntityStates;
@@ -15,7 +14,8 @@ EntityStateMachine mage = new EntityStateMachine();
 void Print() => Console.WriteLine($"tick {State.tickFrequency}, ignite {State.ignitePercentChance}%, [{string.Join(", ", mage.commonComponents.characterBody.buffs)}], walk {mage.commonComponents.characterMotor.walkSpeedPenaltyCoefficient}");
 foreach (string attackSpeed in args)
 {
-	State flamethrower = new State { outer = mage, attackSpeedStat = float.Parse(attackSpeed) };
+	mage.commonComponents.characterBody.attackSpeed = float.Parse(attackSpeed);
+	State flamethrower = new State { outer = mage };
 	flamethrower.OnEnter();
 	Print();
 	flamethrower.OnExit();
@@ -32,10 +32,6 @@ namespace BepInEx
 namespace R2API.Utils
 {
 	public class R2APISubmoduleDependency : Attribute { public R2APISubmoduleDependency(params string[] submodules) { } }
-	public static class Reflection
-	{
-		public static T GetFieldValue<T>(this object instance, string name) => (T)instance.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(instance);
-	}
 }
 
 namespace UnityEngine
@@ -57,6 +53,7 @@ namespace RoR2
 	public enum BuffIndex { Cloak }
 	public class CharacterBody
 	{
+		public float attackSpeed;
 		public List<BuffIndex> buffs = new List<BuffIndex>();
 		public void AddBuff(BuffIndex buff) => buffs.Add(buff);
 		public void RemoveBuff(BuffIndex buff) => buffs.Remove(buff);
@@ -94,7 +91,6 @@ namespace EntityStates.Mage.Weapon
 		public static float tickFrequency = 0.2f;
 		public static float ignitePercentChance;
 		public EntityStateMachine outer;
-		internal float attackSpeedStat;
 		public void OnEnter() => On.EntityStates.Mage.Weapon.Flamethrower.OnEnter(self => { }, this);
 		public void OnExit() => On.EntityStates.Mage.Weapon.Flamethrower.OnExit(self => { }, this);
 	}
